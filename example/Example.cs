@@ -27,12 +27,11 @@ public static class Example {
 		for (int i = 0; i < 2; i++) {
 			var target = new GameObject("Target" + i);
 			target.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 3);
-			target.AddComponent<AudioSource>();
 			new GameObject("Smoke" + i).AddComponent<ParticleEmitter>().transform.parent = target.transform;
 			var receiver = targets[i] = target.AddComponent<DamageReceiver>();
 			receiver.explosion = explosion;
 			receiver.deadReplacement = wreck;
-			receiver.explosionFX = new AudioClip { name = "Explosion" };
+			receiver.explosionFX = new AudioClip { name = "Explosion", length = 2 };
 			receiver.detonationDelay = 0.5f;
 		}
 		new GameObject("GameLogic").AddComponent<GameLogic>().gameObject.SendMessage("Start");

@@ -76,10 +76,12 @@ public class DamageReceiver : MonoBehaviour
 
         //play sound
 
-        GetComponent<AudioSource>().clip = explosionFX;
+        AudioSource sound = new GameObject("ExplosionFX").AddComponent<AudioSource>();
+        sound.clip = explosionFX;
         // Pitch follows time scale: at 0.5 it falls between 0.375 and 0.5.
-        GetComponent<AudioSource>().pitch = Random.Range(0.75f * Time.timeScale, 1.0f * Time.timeScale);
-        GetComponent<AudioSource>().Play();
+        sound.pitch = Random.Range(0.75f * Time.timeScale, 1.0f * Time.timeScale);
+        sound.Play();
+        Destroy(sound.gameObject, explosionFX.length * Time.timeScale / sound.pitch);
 
         // Replace ourselves with a burning/broken wreck in one piece
         if (deadReplacement)

@@ -58,7 +58,7 @@ namespace UnityEngine {
 	}
 
 	public class Rigidbody : Component { public Vector3 velocity, angularVelocity; }
-	public class AudioClip : Object { }
+	public class AudioClip : Object { public float length; }
 	public class AudioSource : Component { public AudioClip clip; public float pitch; public void Play() => Console.WriteLine($"{name} plays {clip.name} at {pitch}"); }
 	public class ParticleEmitter : Component { public bool emit; public void Emit() => Console.WriteLine($"{name} emits"); }
 
@@ -69,7 +69,6 @@ namespace UnityEngine {
 
 	public static class GUI {
 		public static Matrix4x4 matrix;
-		// Stand-in: set by the host.
 		public static string pressed;
 		public static bool Button(Rect position, string text) => text == pressed;
 	}
@@ -92,7 +91,7 @@ namespace UnityEngine.SceneManagement {
 	public static class SceneManager {
 		public static void LoadScene(string name) {
 			Console.WriteLine($"SceneManager.LoadScene {name}");
-			foreach (var o in GameObject.scene.ToList()) o.Kill();
+			GameObject.scene.Clear();
 			Time.pending.Clear();
 		}
 	}

@@ -36,13 +36,14 @@ public class GameTests {
 		Time.Advance(0.2f);
 		Assert.False(targets[0] || image.enabled);
 		Assert.Equal((-0.15f, 0.1f), (GameObject.Find("Shockwave").transform.position.y, GameObject.Find("Fire").transform.position.y));
-		Assert.InRange(targets[0].GetComponent<AudioSource>().pitch, 0.375f, 0.5f);
+		var sound = GameObject.Find("ExplosionFX").GetComponent<AudioSource>();
+		Assert.InRange(sound.pitch, 0.375f, 0.5f);
 		var wreck = GameObject.Find("Wreck(Clone)");
 		Assert.Equal(3, wreck.GetComponent<Rigidbody>().velocity.z);
 		Assert.True(smoke && !smoke.emit && smoke.transform.parent == null);
 		targets[1].MachineGunDamage(100);
 		Time.Advance(4);
-		Assert.False(wreck);
+		Assert.False(wreck || sound);
 		Assert.True(image.enabled);
 	}
 }
