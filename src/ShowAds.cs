@@ -18,12 +18,12 @@ public class ShowAds : MonoBehaviour {
 	void OnGUI() {
 		//画面サイズ保険
 		float screen_ratio_w = Screen.width / native_width;
-		float screen_ration_h = Screen.height / native_height;
+		float screen_ratio_h = Screen.height / native_height;
 		// Every rect below is in 1280x800 design units. On a 1920x1200 screen both factors are
 		// 1.5, so a 200-unit button draws 300 pixels wide. Other aspect ratios stretch the buttons
 		// unevenly.
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, 
-			new Vector3 (screen_ratio_w, screen_ration_h, 1));
+			new Vector3 (screen_ratio_w, screen_ratio_h, 1));
 		//ボタンで広告を出すための準備
 		if(GUI.Button(new Rect(200, 200, 200, 200),"Chartboost Ads"))
 		{
