@@ -87,7 +87,7 @@ public class DamageReceiver : MonoBehaviour
         if (deadReplacement)
         {
             Rigidbody dead = Instantiate (deadReplacement, transform.position, transform.rotation);
-            dead.GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity;
+            dead.velocity = GetComponent<Rigidbody>().velocity;
             dead.angularVelocity = GetComponent<Rigidbody>().angularVelocity;
 
             // Wreck disappears after 4 seconds.
